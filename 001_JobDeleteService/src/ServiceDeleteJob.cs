@@ -290,9 +290,15 @@ namespace JobDeleteService
             }
             catch (Exception)
             {
-                // If WriteLog itself throws here, the exception leaves delete() and deleteTask's
-                // catch ends the loop.
-                WriteLog(Const.LogDeleteFail);
+                // A log that cannot be written is skipped, so deleteTask keeps polling.
+                try
+                {
+                    WriteLog(Const.LogDeleteFail);
+                }
+                catch (Exception)
+                {
+
+                }
             }
         }
 

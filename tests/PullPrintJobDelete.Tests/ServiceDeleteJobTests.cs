@@ -39,6 +39,31 @@ namespace PullPrintJobDelete.Tests
             Assert.True(File.Exists(Path.Combine(shared, "b.prn")));
         }
 
+        [Fact]
+        public void PeriodKeepsDeletingWhenTheLogCannotBeWritten()
+        {
+            string shared = TestFolders.NewSharedFolder("a.prn");
+            string next = Path.Combine(shared, "b.prn");
+            bool written = false;
+            TestFolders.WriteSetting("ScheduleSetting=Period", "Every=0");
+
+            using (new FileStream(Path.Combine(TestFolders.SettingFolder, "Service.log"), FileMode.Append, FileAccess.Write, FileShare.Read))
+            {
+                TestFolders.RunService(() =>
+                {
+                    if (!written && !File.Exists(Path.Combine(shared, "a.prn")))
+                    {
+                        File.WriteAllText(next, "job");
+                        written = true;
+                    }
+                    return written && !File.Exists(next);
+                });
+            }
+
+            Assert.True(written);
+            Assert.False(File.Exists(next));
+        }
+
         [Theory]
         [InlineData("Weekly")]
         [InlineData("Monthly")]
