@@ -47,7 +47,7 @@ namespace PullPrintJobDelete.Tests
             bool written = false;
             TestFolders.WriteSetting("ScheduleSetting=Period", "Every=0");
 
-            using (new FileStream(Path.Combine(TestFolders.SettingFolder, "Service.log"), FileMode.Append, FileAccess.Write, FileShare.Read))
+            using (new FileStream(TestFolders.LogFile, FileMode.Append, FileAccess.Write, FileShare.Read))
             {
                 TestFolders.RunService(() =>
                 {

@@ -39,6 +39,8 @@ namespace PullPrintJobDelete.Tests
 
         public static readonly string SettingFile = Path.Combine(SettingFolder, "setting.ini");
 
+        public static readonly string LogFile = Path.Combine(SettingFolder, "Service.log");
+
         static TestFolders()
         {
             // Before ServiceDeleteJob's static fields read it.
@@ -77,8 +79,7 @@ namespace PullPrintJobDelete.Tests
 
         public static string[] LogLines()
         {
-            string log = Path.Combine(SettingFolder, "Service.log");
-            return File.Exists(log) ? File.ReadAllLines(log) : new string[0];
+            return File.Exists(LogFile) ? File.ReadAllLines(LogFile) : new string[0];
         }
 
         /// <summary>
