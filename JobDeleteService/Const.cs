@@ -39,7 +39,7 @@ namespace JobDeleteService
 
         public const string PartOfLogPath = @"\Fabrikam\PrtDrv\PullPrinting\JobDeleteTool\";
 
-        public const string LogDeleteSucess = "Delete print jobs";
+        public const string LogDeleteSuccess = "Delete print jobs";
 
         public const string LogDeleteFail = "Error: Failed to delete print jobs";
 

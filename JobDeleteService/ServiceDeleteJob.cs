@@ -25,18 +25,18 @@ namespace JobDeleteService
         /// <summary>
         /// setup.ini supplies the shared folder under section PATH, key SharedFolderPath.
         /// </summary>
-        private static string path = Environment.ExpandEnvironmentVariables(strProgramDataPath) + Const.PartOfSetupPath;
+        private static string setupPath = Environment.ExpandEnvironmentVariables(strProgramDataPath) + Const.PartOfSetupPath;
 
         private static string logFolderPath = Environment.ExpandEnvironmentVariables(strProgramDataPath) + Const.PartOfLogPath;
 
         private static string logPath = logFolderPath + Const.LogFileName;
 
-        private string strPath = Environment.ExpandEnvironmentVariables(strProgramDataPath) + Const.PartOfSettingPath;
+        private string settingPath = Environment.ExpandEnvironmentVariables(strProgramDataPath) + Const.PartOfSettingPath;
 
         /// <summary>
         /// Read once when the service object is built, not on each OnStart.
         /// </summary>
-        private string sharedf = ReadValueFromIniFile(Const.Path, Const.SharedFolder, Const.Def, path);
+        private string sharedFolder = ReadValueFromIniFile(Const.Path, Const.SharedFolder, Const.Def, setupPath);
 
         private string deleteTime = string.Empty;
 
@@ -91,15 +91,15 @@ namespace JobDeleteService
             try
             {
                 const PropagationFlags inheritOnly = PropagationFlags.InheritOnly;
-                var everyone = new SecurityIdentifier(WellKnownSidType.AccountDomainUsersSid, null);
-                var admin = new DirectoryInfo(directoryName);
+                var domainUsers = new SecurityIdentifier(WellKnownSidType.AccountDomainUsersSid, null);
+                var directory = new DirectoryInfo(directoryName);
                 var directorysecurity = Directory.GetAccessControl(directoryName);
                 // The account the service process runs as.
                 var account = Environment.UserName;
                 directorysecurity.AddAccessRule(new FileSystemAccessRule(account, FileSystemRights.FullControl, InheritanceFlags.None, inheritOnly, AccessControlType.Allow));
                 directorysecurity.AddAccessRule(new FileSystemAccessRule(account, FileSystemRights.FullControl, InheritanceFlags.ContainerInherit, inheritOnly, AccessControlType.Allow));
                 directorysecurity.AddAccessRule(new FileSystemAccessRule(account, FileSystemRights.FullControl, InheritanceFlags.ObjectInherit, inheritOnly, AccessControlType.Allow));
-                admin.SetAccessControl(directorysecurity);
+                directory.SetAccessControl(directorysecurity);
             }
             catch
             {
@@ -125,12 +125,12 @@ namespace JobDeleteService
         }
 
         //**********************************************************************
-        public static void DeleteDir(string file)
+        public static void DeletePrintJobs(string folder)
         {
             try
             {
-                DirectoryInfo dir = new DirectoryInfo(file);
-                DirectoryInfo d = new DirectoryInfo(file);
+                DirectoryInfo dir = new DirectoryInfo(folder);
+                DirectoryInfo d = new DirectoryInfo(folder);
                 // Only *.prn files are removed; a file that fails to delete is skipped so the rest
                 // still go.
                 FileInfo[] fileinfo = d.GetFiles("*.prn");
@@ -138,7 +138,7 @@ namespace JobDeleteService
                 {
                     try
                     {
-                        FileInfo fileinfo1 = new FileInfo(file + "\\" + fi.Name);
+                        FileInfo fileinfo1 = new FileInfo(folder + "\\" + fi.Name);
                         fileinfo1.Delete();
                     }
                     catch
@@ -148,14 +148,14 @@ namespace JobDeleteService
                 }
 
                 // Recurses into every subfolder; folders themselves are kept.
-                string[] strpath = Directory.GetFileSystemEntries(@file);
-                foreach (string s in strpath)
+                string[] entries = Directory.GetFileSystemEntries(@folder);
+                foreach (string s in entries)
                 {
                     try
                     {
                         if (Directory.Exists(s))
                         {
-                            DeleteDir(s);
+                            DeletePrintJobs(s);
                         }
                     }
                     catch
@@ -215,26 +215,26 @@ namespace JobDeleteService
             {
                 // "Everyday+09:30" gives kind "Everyday" and start "09:30"; "Every+6" gives
                 // "Every" and "6". Without '+', Substring throws and the run is logged as failed.
-                var deleteTime = time.Substring(0, time.LastIndexOf('+'));
-                var starTime = time.Substring((time.LastIndexOf('+') + 1), (time.Length - (time.LastIndexOf('+') + 1)));
+                var scheduleDay = time.Substring(0, time.LastIndexOf('+'));
+                var startTime = time.Substring((time.LastIndexOf('+') + 1), (time.Length - (time.LastIndexOf('+') + 1)));
                 var dow = DateTime.Now.DayOfWeek;
                 // Fixed en-US names, so the weekly setting must read like "Monday" on any system
                 // culture.
                 var day = new CultureInfo("en-us").DateTimeFormat.GetDayName(dow);
-                var everymonth = DateTime.Now.Day;
+                var dayOfMonth = DateTime.Now.Day;
                 // No leading zero: the 5th is "5", not "05".
-                var monthday = everymonth.ToString();
+                var monthday = dayOfMonth.ToString();
                 // 24-hour, minute precision; the start time must match exactly, e.g. "09:05".
-                var everdayTime = DateTime.Now.ToString("HH:mm");
-                if (deleteTime == Const.Everyday)
+                var currentTime = DateTime.Now.ToString("HH:mm");
+                if (scheduleDay == Const.Everyday)
                 {
-                    if (everdayTime.Equals(starTime))
+                    if (currentTime.Equals(startTime))
                     {
                         if (string.IsNullOrEmpty(deletedTime))
                         {
-                            deletedTime = everdayTime;
-                            DeleteDir(dir);
-                            WriteLog(Const.LogDeleteSucess);
+                            deletedTime = currentTime;
+                            DeletePrintJobs(dir);
+                            WriteLog(Const.LogDeleteSuccess);
                         }
                     }
                     else
@@ -243,15 +243,15 @@ namespace JobDeleteService
                         deletedTime = string.Empty;
                     }
                 }
-                else if (deleteTime == day)
+                else if (scheduleDay == day)
                 {
-                    if (everdayTime.Equals(starTime))
+                    if (currentTime.Equals(startTime))
                     {
                         if (string.IsNullOrEmpty(deletedTime))
                         {
-                            deletedTime = everdayTime;
-                            DeleteDir(dir);
-                            WriteLog(Const.LogDeleteSucess);
+                            deletedTime = currentTime;
+                            DeletePrintJobs(dir);
+                            WriteLog(Const.LogDeleteSuccess);
                         }
                     }
                     else
@@ -259,15 +259,15 @@ namespace JobDeleteService
                         deletedTime = string.Empty;
                     }
                 }
-                else if (deleteTime == monthday)
+                else if (scheduleDay == monthday)
                 {
-                    if (everdayTime.Equals(starTime))
+                    if (currentTime.Equals(startTime))
                     {
                         if (string.IsNullOrEmpty(deletedTime))
                         {
-                            deletedTime = everdayTime;
-                            DeleteDir(dir);
-                            WriteLog(Const.LogDeleteSucess);
+                            deletedTime = currentTime;
+                            DeletePrintJobs(dir);
+                            WriteLog(Const.LogDeleteSuccess);
                         }
                     }
                     else
@@ -275,16 +275,16 @@ namespace JobDeleteService
                         deletedTime = string.Empty;
                     }
                 }
-                else if (deleteTime == Const.Every)
+                else if (scheduleDay == Const.Every)
                 {
                     // Hours; 6 gives 21,600 seconds. The first run comes one interval after
                     // OnStart. A non-integer throws on every poll and is logged.
-                    var every = int.Parse(starTime);
+                    var every = int.Parse(startTime);
                     if (DateTime.Now - nowStart >= TimeSpan.FromSeconds((every * 60 * 60)))
                     {
                         nowStart = DateTime.Now;
-                        DeleteDir(dir);
-                        WriteLog(Const.LogDeleteSucess);
+                        DeletePrintJobs(dir);
+                        WriteLog(Const.LogDeleteSuccess);
                     }
                 }
             }
@@ -313,26 +313,26 @@ namespace JobDeleteService
                 nowStart = DateTime.Now;
                 isRunning = true;
                 // Without a shared folder the thread is never started and the service stays idle.
-                if (string.IsNullOrEmpty(sharedf))
+                if (string.IsNullOrEmpty(sharedFolder))
                 {
                     isRunning = false;
                 }
 
                 // An unknown or empty ScheduleSetting also leaves the service idle.
-                switch (ReadValueFromIniFile(Const.Section, Const.ScheduleSetting, Const.Def, strPath))
+                switch (ReadValueFromIniFile(Const.Section, Const.ScheduleSetting, Const.Def, settingPath))
                 {
                     case Const.Everyday:
-                        deleteTime = Const.Everyday + Const.Plus + ReadValueFromIniFile(Const.Section, Const.StartingTime, Const.Def, strPath);
+                        deleteTime = Const.Everyday + Const.Plus + ReadValueFromIniFile(Const.Section, Const.StartingTime, Const.Def, settingPath);
                         break;
                     case Const.Weekly:
-                        deleteTime = ReadValueFromIniFile(Const.Section, Const.Weekly, Const.Def, strPath) + Const.Plus + ReadValueFromIniFile(Const.Section, Const.StartingTime, Const.Def, strPath);
+                        deleteTime = ReadValueFromIniFile(Const.Section, Const.Weekly, Const.Def, settingPath) + Const.Plus + ReadValueFromIniFile(Const.Section, Const.StartingTime, Const.Def, settingPath);
                         break;
                     case Const.Monthly:
-                        deleteTime = ReadValueFromIniFile(Const.Section, Const.Monthly, Const.Def, strPath) + Const.Plus + ReadValueFromIniFile(Const.Section, Const.StartingTime, Const.Def, strPath);
+                        deleteTime = ReadValueFromIniFile(Const.Section, Const.Monthly, Const.Def, settingPath) + Const.Plus + ReadValueFromIniFile(Const.Section, Const.StartingTime, Const.Def, settingPath);
                         break;
                     case Const.Period:
                         // Interval schedules take their hour count from key "Every".
-                        deleteTime = Const.Every + Const.Plus + ReadValueFromIniFile(Const.Section, Const.Every, Const.Def, strPath);
+                        deleteTime = Const.Every + Const.Plus + ReadValueFromIniFile(Const.Section, Const.Every, Const.Def, settingPath);
                         break;
                     default:
                         isRunning = false;
@@ -358,7 +358,7 @@ namespace JobDeleteService
                 // OnStop clears isRunning; the loop ends after the current poll.
                 while (deleteThread.IsAlive && isRunning)
                 {
-                    delete(sharedf, deleteTime);
+                    delete(sharedFolder, deleteTime);
                     // A short sleep keeps polling fine enough that the matching minute is never
                     // missed.
                     Thread.Sleep(1);
