@@ -129,17 +129,15 @@ namespace JobDeleteService
         {
             try
             {
-                DirectoryInfo dir = new DirectoryInfo(folder);
-                DirectoryInfo d = new DirectoryInfo(folder);
+                DirectoryInfo directory = new DirectoryInfo(folder);
                 // Only *.prn files are removed; a file that fails to delete is skipped so the rest
                 // still go.
-                FileInfo[] fileinfo = d.GetFiles("*.prn");
+                FileInfo[] fileinfo = directory.GetFiles("*.prn");
                 foreach (FileInfo fi in fileinfo)
                 {
                     try
                     {
-                        FileInfo fileinfo1 = new FileInfo(folder + "\\" + fi.Name);
-                        fileinfo1.Delete();
+                        new FileInfo(folder + "\\" + fi.Name).Delete();
                     }
                     catch
                     {
@@ -187,15 +185,13 @@ namespace JobDeleteService
                     SetDirectorySecurity(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), logFolderPath));
                 }
 
-                string stringMsg = string.Empty;
                 fStream = new FileStream(logPath, FileMode.Append);
                 using (StreamWriter sw = new StreamWriter(fStream))
                 {
                     // The writer now owns the stream; finally disposes it only if StreamWriter
                     // construction failed.
                     fStream = null;
-                    stringMsg = DateTime.Now.ToString() + " " + logInfo;
-                    sw.WriteLine(stringMsg);
+                    sw.WriteLine(DateTime.Now.ToString() + " " + logInfo);
                     sw.Flush();
                 }
             }

@@ -45,7 +45,7 @@ namespace PullPrintJobDeleteTool
             {
                 // Win32_OperatingSystem.Name holds several fields joined by '|'; only the part
                 // before the first '|' is the display name.
-                return os_name.Split('|')[0].ToString();
+                return os_name.Split('|')[0];
             }
         }
     }
@@ -167,8 +167,7 @@ namespace PullPrintJobDeleteTool
                                               @"([0-9]|1[0-9]|2[0-3]):",
                                               @":",
                                               @":([0-9]|[0-5][0-9])",
-                                              @"([0-9]|[0-5][0-9])"}.ToList<string>()
-                                                                    .Select(p => @"^" + p + "$").ToList<string>();
+                                              @"([0-9]|[0-5][0-9])"}.Select(p => @"^" + p + "$").ToList<string>();
             return pList.Any(p => System.Text.RegularExpressions.Regex.IsMatch(value, p));
         }
     }
