@@ -21,10 +21,10 @@ namespace PullPrintJobDeleteTool
         {
             string os_name = "";
 
-            using (var osName = new ManagementClass("Win32_OperatingSystem"))
+            using (var osClass = new ManagementClass("Win32_OperatingSystem"))
             {
-                var osNameList = osName.GetInstances();
-                foreach (ManagementObject osInfo in osNameList)
+                var osInstances = osClass.GetInstances();
+                foreach (ManagementObject osInfo in osInstances)
                 {
                     foreach (PropertyData p in osInfo.Properties)
                     {
